@@ -1,9 +1,5 @@
 using UnityEngine;
 using System.Collections;
-/// <summary>
-/// Also used as the creature type: each value picks one branch of AbilityCorutin.
-/// </summary>
-public enum BlockColor{green,yellow,blue,pink}
 public class Monstr : MonoBehaviour
 {
 	private Animator anim;
