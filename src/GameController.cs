@@ -449,7 +449,7 @@ public class GameController : MonoBehaviour {
 				}
 				if(colorOld != col || i == 0)
 				{
-					if(colorOld == BlockColor.pink || colorOld == BlockColor.green || colorOld == BlockColor.blue || colorOld == BlockColor.yellow|| colorOld == BlockColor.bronza|| colorOld == BlockColor.serebro|| colorOld == BlockColor.gold|| colorOld == BlockColor.almaz)
+					if(i == 0 || colorOld == BlockColor.pink || colorOld == BlockColor.green || colorOld == BlockColor.blue || colorOld == BlockColor.yellow|| colorOld == BlockColor.bronza|| colorOld == BlockColor.serebro|| colorOld == BlockColor.gold|| colorOld == BlockColor.almaz)
 					{
 						if(num >= 2)
 						{
@@ -459,11 +459,8 @@ public class GameController : MonoBehaviour {
 							List<Block> blockListKill = blockListCol.GetRange(0,blockListCol.Count);
 							StartCoroutine(KillThemLater(blockListKill,cou));
 						}
-						else
-						{
-							blockListCol.Clear();
-							blockListCol.Add(blockList[i]);
-						}
+						blockListCol.Clear();
+						blockListCol.Add(blockList[i]);
 						begin = i;
 						num = 0;
 						col = colorOld;

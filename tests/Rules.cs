@@ -113,4 +113,25 @@ public class Rules : Play
 			}
 		}
 	}
+
+	[Fact]
+	public void TwoRunsAreClearedOnce()
+	{
+		Game(true);
+		Tower(pink, green, pink, blue, blue, blue, yellow, yellow, yellow);
+		gc.Chek();
+		Assert.Contains("scoreText: 60\n", Moves("wait 0.1"));
+		Assert.Equal(new[] { pink, green, pink, BlockColor.bronza, BlockColor.bronza }, Colors().Take(5));
+		Assert.Equal(9, gc.blockList.Count);
+	}
+
+	[Fact]
+	public void ARunOnASpecialBlockAtTheBottomIsCleared()
+	{
+		Game(true);
+		Tower(BlockColor.clock, yellow, yellow, yellow, pink, blue, pink, green, blue);
+		gc.Chek();
+		Assert.Contains("scoreText: 30\n", Moves("wait 0.1"));
+		Assert.Equal(new[] { BlockColor.bronza, pink, blue, pink, green, blue }, Colors().Take(6));
+	}
 }
