@@ -5,6 +5,7 @@ public class Angry : MonoBehaviour {
 	public SpriteRenderer Down;
 	private float fillWidth;
 	private float fillHeight;
+	private Sprite fillSprite;
 	
 	public float endurance;
 	public float enduranceMax;
@@ -24,7 +25,10 @@ public class Angry : MonoBehaviour {
 		// The pivot's x is enduranceMax/2/endurance in sprite units, so the bar shrinks toward one
 		// side; +0.01 avoids dividing by zero and Max(1, …) keeps the rect at least one pixel
 		// wide.
+		// The sprite made the frame before is destroyed; the art's own sprite is kept.
+		Destroy(fillSprite);
 		Fill.sprite = Sprite.Create(Fill.sprite.texture, new Rect(0, 0, Mathf.Max(1, endurance*fillWidth/enduranceMax), fillHeight), new Vector2(enduranceMax/2/(endurance+0.01f),0.5f));
+		fillSprite = Fill.sprite;
 		if(!angry)
 		{
 			endurance -= 3*Time.deltaTime;

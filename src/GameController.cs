@@ -140,11 +140,9 @@ public class GameController : MonoBehaviour {
 			ReportBlock(go.GetComponent<Block>());
 			go.renderer.sortingOrder = -7;
 			yield return new WaitForSeconds(0.05f);
-			// This block reuses slot 7's height and sort order, so the first game starts with nine
-			// blocks like the random layout.
-			go = Instantiate(block[0],blockPos.position + Vector3.up*7*3,Quaternion.identity) as GameObject;
+			go = Instantiate(block[0],blockPos.position + Vector3.up*8*3,Quaternion.identity) as GameObject;
 			ReportBlock(go.GetComponent<Block>());
-			go.renderer.sortingOrder = -7;
+			go.renderer.sortingOrder = -8;
 			yield return new WaitForSeconds(0.05f);
 
 		}
@@ -657,7 +655,9 @@ public class GameController : MonoBehaviour {
 			GameOver();
 			timeGame = 0f;
 		}
-		if(Input.GetMouseButtonDown(0) && !tutorial)
+		// The second hint shows as the tutorial is recorded as seen, so a click hides it too while
+		// it shows; it is gone once the ingot it points at is.
+		if(Input.GetMouseButtonDown(0) && (!tutorial || help2 && help2.active))
 		{
 			help.active = false;
 			help2.active = false;
@@ -666,6 +666,9 @@ public class GameController : MonoBehaviour {
 
 	public void GameOver()
 	{
+		// Once a game: more blocks touching the ground would add the score to the credits again.
+		if(stop)
+			return;
 		if(score > bestScore)
 		{
 			bestScore = score;

@@ -85,8 +85,8 @@ public class Monstr : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Each loop pass waits at least two frames but subtracts only one frame's deltaTime, so the
-	/// power lasts longer than the given time.
+	/// Each loop pass flashes the creature and takes the time that the pass lasted off timeAbil, so
+	/// the power lasts the given time.
 	/// </summary>
 	public IEnumerator AbilityCorutin()
 	{
@@ -106,10 +106,11 @@ public class Monstr : MonoBehaviour
 			while(timeAbil >= 0)
 			{
 				sprite.color = Color.red;
-				timeAbil -= Time.deltaTime;
+				float passStart = Time.time;
 				yield return new WaitForSeconds(0.01f);
 				sprite.color = Color.white;
 				yield return new WaitForSeconds(0.01f);	
+				timeAbil -= Time.time - passStart;
 				if(noAbil)
 				{
 					timeAbil = 0;
@@ -128,10 +129,11 @@ public class Monstr : MonoBehaviour
 			while(timeAbil >= 0)
 			{
 				sprite.color = Color.red;
-				timeAbil -= Time.deltaTime;
+				float passStart = Time.time;
 				yield return new WaitForSeconds(0.01f);
 				sprite.color = Color.white;
 				yield return new WaitForSeconds(0.01f);	
+				timeAbil -= Time.time - passStart;
 				if(noAbil)
 				{
 					timeAbil = 0;
@@ -150,10 +152,11 @@ public class Monstr : MonoBehaviour
 			while(timeAbil >= 0)
 			{
 				sprite.color = Color.red;
-				timeAbil -= Time.deltaTime;
+				float passStart = Time.time;
 				yield return new WaitForSeconds(0.01f);
 				sprite.color = Color.white;
 				yield return new WaitForSeconds(0.01f);	
+				timeAbil -= Time.time - passStart;
 				if(noAbil)
 				{
 					timeAbil = 0;
@@ -170,10 +173,11 @@ public class Monstr : MonoBehaviour
 			while(timeAbil >= 0)
 			{
 				sprite.color = Color.red;
-				timeAbil -= Time.deltaTime;
+				float passStart = Time.time;
 				yield return new WaitForSeconds(0.01f);
 				sprite.color = Color.white;
 				yield return new WaitForSeconds(0.01f);	
+				timeAbil -= Time.time - passStart;
 				if(noAbil)
 				{
 					timeAbil = 0;

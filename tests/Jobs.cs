@@ -83,8 +83,10 @@ public class Jobs : Play
 		Assert.Equal(9.5f, right.transform.position.x, 3);
 		Assert.Equal(-9.5f, Bar(gc.monstorList[1]).transform.position.x, 3);
 		float before = right.endurance;
+		Sprite drawn = right.Fill.sprite;
 		Moves("wait 1");
 		Assert.InRange(right.endurance, before - 3.1f, before - 2.9f);
+		Assert.False(drawn);
 		right.endurance = 0.1f;
 		Assert.Contains("sound: monster  earthquake 1", Moves("wait 0.1"));
 		Assert.InRange(right.endurance, 49, 50);
@@ -148,6 +150,8 @@ public class Jobs : Play
 		Assert.Contains("Game Center: score 30 reported", shown);
 		Assert.Contains("CurScore: Credits: 130", shown);
 		Assert.Equal(30, PlayerPrefs.GetInt("bestscore"));
+		Assert.Equal(130, PlayerPrefs.GetInt("currentscore"));
+		Assert.DoesNotContain("tower fall", Moves("ground 1"));
 		Assert.Equal(130, PlayerPrefs.GetInt("currentscore"));
 	}
 

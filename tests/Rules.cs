@@ -92,7 +92,7 @@ public class Rules : Play
 		Assert.InRange(Bar(gc.monstorList[0]).endurance, right - 1, right);
 	}
 
-	/// <summary>An ability's loop waits two frames a pass but counts one, so the chicken's flag stays up for twice the time.</summary>
+	/// <summary>The chicken's flag stays up for the ingot's time, counting both frames of each pass of the ability's loop.</summary>
 	[Fact]
 	public void IngotsStartAbilitiesForTheirTimeByTheSideTheyReach()
 	{
@@ -106,7 +106,7 @@ public class Rules : Play
 				gc.monstorList[side].monstrType = yellow;
 				Tower(pink, yellow, pink, yellow, green, blue, green, blue, ingots[tier]);
 				gc.blockList[8].gameObject.SendMessage("OnTriggerEnter2D", gc.wall[1 - side]);
-				Moves("wait " + (2 * seconds[side][tier] - 0.2f).ToString(CultureInfo.InvariantCulture));
+				Moves("wait " + (seconds[side][tier] - 0.2f).ToString(CultureInfo.InvariantCulture));
 				Assert.True(gc.abilChik);
 				Moves("wait 0.4");
 				Assert.False(gc.abilChik);

@@ -77,9 +77,8 @@ namespace UnityEngine
 				o.destroyed = true;
 				if(o is Component c)
 					c.gameObject.components.Remove(c);
-				else
+				else if(o is GameObject g)
 				{
-					GameObject g = (GameObject)o;
 					objects.Remove(g);
 					g.components.ForEach(part => part.destroyed = true);
 					g.transform.parent?.children.Remove(g.transform);
