@@ -23,53 +23,53 @@ public class TextBorder : MonoBehaviour
 		border = new MLabel[8];
 		
 		GameObject t1 = Instantiate(this.gameObject) as GameObject;
-		doSomeJob(t1, new Vector3(-borderWidth, 0, 0), ref border[0]);
+		makeBorderPart(t1, new Vector3(-borderWidth, 0, 0), ref border[0]);
 	
 		GameObject t2 = Instantiate(t1) as GameObject;
-		doSomeJob(t2, new Vector3(+borderWidth, 0, 0), ref border[1]);
+		makeBorderPart(t2, new Vector3(+borderWidth, 0, 0), ref border[1]);
 	
 		GameObject t3 = Instantiate(t1) as GameObject;
-		doSomeJob(t3, new Vector3(0, +borderWidth, 0), ref border[2]);
+		makeBorderPart(t3, new Vector3(0, +borderWidth, 0), ref border[2]);
 	
 		GameObject t4 = Instantiate(t1) as GameObject;
-		doSomeJob(t4, new Vector3(0, -borderWidth, 0), ref border[3]);
+		makeBorderPart(t4, new Vector3(0, -borderWidth, 0), ref border[3]);
 	
 		GameObject t5 = Instantiate(t1) as GameObject;
-		doSomeJob(t5, new Vector3(+borderWidth, -borderWidth, 0), ref border[4]);
+		makeBorderPart(t5, new Vector3(+borderWidth, -borderWidth, 0), ref border[4]);
 	
 		GameObject t6 = Instantiate(t1) as GameObject;
-		doSomeJob(t6, new Vector3(-borderWidth, -borderWidth, 0), ref border[5]);
+		makeBorderPart(t6, new Vector3(-borderWidth, -borderWidth, 0), ref border[5]);
 	
 		GameObject t7 = Instantiate(t1) as GameObject;
-		doSomeJob(t7, new Vector3(+borderWidth, +borderWidth, 0), ref border[6]);
+		makeBorderPart(t7, new Vector3(+borderWidth, +borderWidth, 0), ref border[6]);
 	
 		GameObject t8 = Instantiate(t1) as GameObject;
-		doSomeJob(t8, new Vector3(-borderWidth, +borderWidth, 0), ref border[7]);	
+		makeBorderPart(t8, new Vector3(-borderWidth, +borderWidth, 0), ref border[7]);	
 	}
 
-	void doSomeJob(GameObject tmp, Vector3 pos, ref MLabel borderPart)
+	void makeBorderPart(GameObject copy, Vector3 pos, ref MLabel borderPart)
 	{
 		// Each copy has its TextBorder removed so it does not build outlines of its own.
-		Destroy(tmp.GetComponent<TextBorder>());
-		if(tmp.GetComponent<MLabel>())
+		Destroy(copy.GetComponent<TextBorder>());
+		if(copy.GetComponent<MLabel>())
 		{
-			tmp.GetComponent<MLabel>().order--;
+			copy.GetComponent<MLabel>().order--;
 		}
-		if(tmp.transform.childCount > 0)
+		if(copy.transform.childCount > 0)
 		{
 			// Destroy is deferred, so childCount stays fixed and every child is removed.
-			for(int i = 0; i < tmp.transform.childCount; i++)
-				Destroy(tmp.transform.GetChild(i).gameObject);
+			for(int i = 0; i < copy.transform.childCount; i++)
+				Destroy(copy.transform.GetChild(i).gameObject);
 		}	
 		
-		tmp.renderer.sortingLayerID = this.renderer.sortingLayerID;
-		tmp.renderer.sortingOrder = this.renderer.sortingOrder - 1;
+		copy.renderer.sortingLayerID = this.renderer.sortingLayerID;
+		copy.renderer.sortingOrder = this.renderer.sortingOrder - 1;
 		// Parented so the outline moves with the label. localScale is reset to 1 so the copy keeps
 		// the label's size.
-		tmp.transform.parent = this.transform;
-		tmp.transform.localScale = new Vector3(1, 1, 1);
-		tmp.transform.localPosition = pos;
-		borderPart = tmp.GetComponent<MLabel>();
+		copy.transform.parent = this.transform;
+		copy.transform.localScale = new Vector3(1, 1, 1);
+		copy.transform.localPosition = pos;
+		borderPart = copy.GetComponent<MLabel>();
 		borderPart.textColor = color;
 		borderPart.aligment = MUIComponent.AligmentType.NONE;
 	}
