@@ -110,8 +110,7 @@ public class Block : MonoBehaviour {
 			{
 				GameController.inst.AbilElephantStart();
 			}
-			int a = 1;
-			GameController.inst.WolCol(this, a);
+			GameController.inst.WolCol(this, 1);
 		}
 		if(coll.gameObject.tag == "WallRight")
 		{
@@ -123,8 +122,7 @@ public class Block : MonoBehaviour {
 			{
 				GameController.inst.AbilElephantStart();
 			}
-			int a = 2;
-			GameController.inst.WolCol(this, a);
+			GameController.inst.WolCol(this, 2);
 		}
 	}
 

@@ -304,20 +304,16 @@ public class GameController : MonoBehaviour {
 			switch (block.color)
 			{
 				case BlockColor.bronza:
-				float abil = 4;
-				monstorList[0].Ability(abil);
+				monstorList[0].Ability(4);
 				break;
 				case BlockColor.serebro:
-				abil = 6;
-				monstorList[0].Ability(abil);
+				monstorList[0].Ability(6);
 				break;
 				case BlockColor.gold:
-				abil = 10;
-				monstorList[0].Ability(abil);
+				monstorList[0].Ability(10);
 				break;
 				case BlockColor.almaz:
-				abil = 15;
-				monstorList[0].Ability(abil);
+				monstorList[0].Ability(15);
 				break;
 			}
 		}
@@ -336,20 +332,16 @@ public class GameController : MonoBehaviour {
 			switch (block.color)
 			{
 			case BlockColor.bronza:
-				float abil = 6;
-				monstorList[1].Ability(abil);
+				monstorList[1].Ability(6);
 				break;
 			case BlockColor.serebro:
-				abil = 10;
-				monstorList[1].Ability(abil);
+				monstorList[1].Ability(10);
 				break;
 			case BlockColor.gold:
-				abil = 14;
-				monstorList[1].Ability(abil);
+				monstorList[1].Ability(14);
 				break;
 			case BlockColor.almaz:
-				abil = 18;
-				monstorList[1].Ability(abil);
+				monstorList[1].Ability(18);
 				break;
 			}
 		}
@@ -424,7 +416,6 @@ public class GameController : MonoBehaviour {
 	{
 		if(blockList.Count > 1)
 		{
-			int begin = blockList.Count - 1;
 			blockListCol.Clear();
 			blockListCol.Add(blockList[blockList.Count - 1]);
 			int num = 0;
@@ -451,15 +442,13 @@ public class GameController : MonoBehaviour {
 					{
 						if(num >= 2)
 						{
-							int cou = i;
 							// A copy is passed because blockListCol is cleared and reused by later
 							// checks.
 							List<Block> blockListKill = blockListCol.GetRange(0,blockListCol.Count);
-							StartCoroutine(KillThemLater(blockListKill,cou));
+							StartCoroutine(KillThemLater(blockListKill,i));
 						}
 						blockListCol.Clear();
 						blockListCol.Add(blockList[i]);
-						begin = i;
 						num = 0;
 						col = colorOld;
 					}
