@@ -17,7 +17,7 @@ public class GameController : MonoBehaviour {
 	public Collider2D[] wall;
 	private int score;
 	private int bestScore;
-	private int currentScore;
+	private int credits;
 	private int abilNum;
 	private int old = -1;
 	private int cou;
@@ -202,14 +202,14 @@ public class GameController : MonoBehaviour {
 	void Save()
 	{
 		PlayerPrefs.SetInt("bestscore", bestScore);
-		PlayerPrefs.SetInt("currentscore", currentScore);
+		PlayerPrefs.SetInt("currentscore", credits);
 		PlayerPrefs.SetInt("abilnum", abilNum);
 	}
 
 	void Load()
 	{
 		bestScore = PlayerPrefs.GetInt("bestscore");
-		currentScore = PlayerPrefs.GetInt("currentscore");
+		credits = PlayerPrefs.GetInt("currentscore");
 		// A first run with no saved value starts with 5 charges.
 		abilNum = PlayerPrefs.GetInt("abilnum", 5);
 	}
@@ -664,7 +664,7 @@ public class GameController : MonoBehaviour {
 			gameCenter.ReportScore(bestScore);
 		}
 		// Credits accumulate across games while best score keeps only the maximum.
-		currentScore += score;
+		credits += score;
 		Save ();
 		Game.instance.Complete(false, 0);
 		stop = true;
@@ -675,7 +675,7 @@ public class GameController : MonoBehaviour {
 
 		GameObject.Find("Scores").GetComponent<MLabel>().text = Localization.getText("curscore") + ": " + score.ToString();
 		GameObject.Find("BestScore").GetComponent<MLabel>().text = Localization.getText("record") + ": " + bestScore.ToString();
-		GameObject.Find("CurScore").GetComponent<MLabel>().text = Localization.getText("credits") + ": " + currentScore.ToString();
+		GameObject.Find("CurScore").GetComponent<MLabel>().text = Localization.getText("credits") + ": " + credits.ToString();
 	}
 
 	public void AbilElephantStart()

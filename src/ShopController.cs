@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class ShopController : MonoBehaviour
 {
-	private int currentScore;
+	private int credits;
 	private int abilNum;
 	
 	private MLabel score;
@@ -23,9 +23,9 @@ public class ShopController : MonoBehaviour
 		{
 			GameObject.Find("UpSnd").GetComponent<MSound>().play(0);
 			// Saves only on a purchase; a short balance shows the popup and changes nothing.
-			if(currentScore >= 10000)
+			if(credits >= 10000)
 			{
-				currentScore -= 10000;
+				credits -= 10000;
 				abilNum++;
 				Save();
 			}
@@ -38,9 +38,9 @@ public class ShopController : MonoBehaviour
 		MScene.instance.getButton("podlojka2").onClick = delegate(MButton a)
 		{
 			GameObject.Find("UpSnd").GetComponent<MSound>().play(0);
-			if(currentScore >= 18000)
+			if(credits >= 18000)
 			{
-				currentScore -= 18000;
+				credits -= 18000;
 				abilNum += 2;
 				Save();
 			}
@@ -53,9 +53,9 @@ public class ShopController : MonoBehaviour
 	MScene.instance.getButton("podlojka3").onClick = delegate(MButton a)
 		{
 			GameObject.Find("UpSnd").GetComponent<MSound>().play(0);
-			if(currentScore >= 40000)
+			if(credits >= 40000)
 			{
-				currentScore -= 40000;
+				credits -= 40000;
 				abilNum += 5;
 				Save();
 			}
@@ -68,9 +68,9 @@ public class ShopController : MonoBehaviour
 	MScene.instance.getButton("podlojka4").onClick = delegate(MButton a)
 		{
 			GameObject.Find("UpSnd").GetComponent<MSound>().play(0);
-			if(currentScore >= 70000)
+			if(credits >= 70000)
 			{
-				currentScore -= 70000;
+				credits -= 70000;
 				abilNum += 10;
 				Save();
 			}
@@ -94,7 +94,7 @@ public class ShopController : MonoBehaviour
 		// PlayerPrefs.
 		if(MApplication.instance.screenshotUnlock)
 		{
-			currentScore += 500000;	
+			credits += 500000;	
 		}
 		score = GameObject.Find("Score").GetComponent<MLabel>();		
 		num = GameObject.Find("NumAbil").GetComponent<MLabel>();
@@ -107,13 +107,13 @@ public class ShopController : MonoBehaviour
 	
 	private void Save()
 	{
-		PlayerPrefs.SetInt("currentscore", currentScore);
+		PlayerPrefs.SetInt("currentscore", credits);
 		PlayerPrefs.SetInt("abilnum", abilNum);
 	}
 	
 	private void Load()
 	{
-		currentScore = PlayerPrefs.GetInt("currentscore",0);
+		credits = PlayerPrefs.GetInt("currentscore",0);
 		// A first run starts with 5 boosters and 0 credits.
 		abilNum = PlayerPrefs.GetInt("abilnum",5);
 	}
@@ -123,7 +123,7 @@ public class ShopController : MonoBehaviour
 	/// </summary>
 	void Update()
 	{
-		score.text = Localization.getText("credits") + ": " + currentScore.ToString();
+		score.text = Localization.getText("credits") + ": " + credits.ToString();
 		num.text = Localization.getText("booster") + ": " + abilNum.ToString();
 	}
 	
@@ -132,7 +132,7 @@ public class ShopController : MonoBehaviour
 	/// </summary>
 	public void PlusMany(int many)
 	{
-		currentScore += many;
+		credits += many;
 		Save();	
 	}
 }
