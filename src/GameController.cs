@@ -235,9 +235,9 @@ public class GameController : MonoBehaviour {
 
 	IEnumerator MonstrGo()
 	{
-		bool f = false;
-		bool g = false;
-		while(!f||!g)
+		bool arrived1 = false;
+		bool arrived2 = false;
+		while(!arrived1||!arrived2)
 		{
 
 		// Each creature walks in at speed 10 until it crosses x = ±7.5, then stops and plays its
@@ -248,9 +248,9 @@ public class GameController : MonoBehaviour {
 		}
 		else
 		{
-			monstr1.rigidbody2D.velocity = -Vector2.zero;
+			monstr1.rigidbody2D.velocity = Vector2.zero;
 			animMonstr1.SetTrigger("stan");
-			f = true;
+			arrived1 = true;
 		}
 
 		if(monstr2.transform.position.x<-7.5)
@@ -261,7 +261,7 @@ public class GameController : MonoBehaviour {
 		{
 			animMonstr2.SetTrigger("stan");
 			monstr2.rigidbody2D.velocity = Vector2.zero;
-			g = true;
+			arrived2 = true;
 		}
 		yield return new WaitForSeconds(0.01f);
 		}
@@ -462,7 +462,7 @@ public class GameController : MonoBehaviour {
 		for(int u = 0; u < bList.Count;u++)
 		{
 			// Marking the blocks concrete stops them from being dragged while they fade.
-			bList[u].GetComponent<Block>().concrete = true;
+			bList[u].concrete = true;
 		}
 
 		foreach(Block col in bList)
@@ -534,39 +534,39 @@ public class GameController : MonoBehaviour {
 		// The ingot spawns at the average height of the cleared blocks, e.g. blocks at y 3, 6 and
 		// 9 give y 6.
 		posY = posY/bList.Count;
-		int hh = 0;
+		int ingot = 0;
 
 		// The ingot tier is one above the run's colour: plain gives index 0, bronze 1, silver 2,
 		// gold 3.
 		switch (bList[0].color)
 		{
 		case BlockColor.bronza:
-			hh = 1;
+			ingot = 1;
 			break;
 		case BlockColor.serebro:
-			hh = 2;
+			ingot = 2;
 			break;
 		case BlockColor.gold:
-			hh = 3;
+			ingot = 3;
 			break;
 		}
 
-		GameObject go = Instantiate(blockIngot[hh],new Vector3(0,posY,0),Quaternion.identity) as GameObject;
+		GameObject go = Instantiate(blockIngot[ingot],new Vector3(0,posY,0),Quaternion.identity) as GameObject;
 		blockList.Insert(last?0:i+1,go.GetComponent<Block>());
 		if(abilChamel)
 		{
-			GameObject go2 = Instantiate(blockIngot[hh],new Vector3(0,posY-2,0),Quaternion.identity) as GameObject;
+			GameObject go2 = Instantiate(blockIngot[ingot],new Vector3(0,posY-2,0),Quaternion.identity) as GameObject;
 			blockList.Insert(last?0:i+1,go2.GetComponent<Block>());
 		}
 
-		int gg = 1;
+		int ingots = 1;
 		if(abilChamel)
 		{
-			gg = 2;
+			ingots = 2;
 		}
 		// New blocks replace the cleared count minus the ingots inserted, e.g. three cleared with
 		// abilChamel gives one new block.
-		StartCoroutine(GenNewBlock(bList.Count - gg));
+		StartCoroutine(GenNewBlock(bList.Count - ingots));
 				
 		for(int u = 0; u < blockList.Count; u++)
 		{

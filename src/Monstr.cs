@@ -28,7 +28,7 @@ public class Monstr : MonoBehaviour
 		anim = this.gameObject.GetComponent<Animator>();
 		angry = Instantiate(angrypref) as GameObject;
 		angry.transform.position = new Vector2(30, 0);
-		gPos = GetComponent<Transform>().position.x;
+		gPos = transform.position.x;
 		angry.GetComponent<Angry>().m = this;	
 		mui = angry.GetComponent<MUIComponent>();
 		an = angry.GetComponent<Angry>();
